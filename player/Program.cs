@@ -34,7 +34,7 @@ while ((line = Console.ReadLine()) != null && line.Trim() != "quit") {
 		Console.WriteLine("unknown command: " + line);
 }
 
-// Each active object under its parent, then the time scale and the loaded scene.
+// Each active object under its parent (a camera with its field of view, a bar with its scale), then the time scale and the loaded scene.
 void Show () {
 	foreach (GameObject root in GameObject.FindObjectsOfType<GameObject>())
 		if (root.transform.parent == null)
@@ -48,6 +48,10 @@ void Print (Transform t, string indent) {
 		text += " text " + t.GetComponent<TextMesh>().text;
 	if (t.audio)
 		text += t.audio.isPlaying ? " playing" : " silent";
+	if (t.GetComponent<Camera>())
+		text += " fieldOfView " + t.GetComponent<Camera>().fieldOfView;
+	if (t.renderer)
+		text += " scale " + t.localScale;
 	Console.WriteLine(text);
 	foreach (Transform child in t)
 		if (child.gameObject.activeInHierarchy)
