@@ -146,7 +146,6 @@ namespace UnityEngine {
 		}
 	}
 
-	[AttributeUsage(AttributeTargets.Class)]
 	public class RequireComponent : Attribute {
 		public readonly Type type;
 		public RequireComponent(Type type) { this.type = type; }
