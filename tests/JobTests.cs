@@ -170,8 +170,8 @@ public class JobTests {
 		Wait(28);
 		float scale = GameObject.Find("cubeRed").transform.localScale.x;
 		Assert.InRange(scale, 0, 0.95f);
-		while (!Shows("gameOver"))
-			Engine.Frame();
+		Wait(12);
+		Assert.True(Shows("gameOver"));
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(GameObject.Find("GameManeger").audio.isPlaying);
 		Assert.False(GameObject.Find("FPSCamera").audio.isPlaying);
