@@ -144,6 +144,9 @@ public class FPSInputController : MonoBehaviour
             pauseDialog.SetActive(true);
             buttonsDialog.SetActive(false);
             gunHanddle.zoomFinish();
+            zoomBool = true;
+            zoomInBool = false;
+            zoomOutBool = false;
             timerDialog.SetActive(false);
 
 

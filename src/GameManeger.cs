@@ -213,7 +213,7 @@ public class GameManeger : MonoBehaviour {
 						heliToActive++;
 					}
 				
-					 if(planesToActive<15) 
+					else if(planesToActive<15) 
 					{
 						planesToActive++;
 						item.gameObject.SetActive(true);
@@ -447,7 +447,6 @@ public class GameManeger : MonoBehaviour {
 	     {
 	         if (go.tag == "doDestroy")
 	         {
-	          DestroyImmediate(go);
 	          Destroy(go);
 	         }
 

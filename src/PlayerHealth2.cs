@@ -22,7 +22,7 @@ public class PlayerHealth2 : MonoBehaviour {
 	{
 		GUI.BeginGroup(new Rect(0, 0, healthBarLength, 32));
 		GUI.Box (new Rect (0,0,healthBarLength,32), bgImage);
-		GUI.BeginGroup (new Rect (0, 0, curHealth / maxHealth * healthBarLength, 32));
+		GUI.BeginGroup (new Rect (0, 0, (float)curHealth / maxHealth * healthBarLength, 32));
 		GUI.Box (new Rect (0,0,healthBarLength,32), fgImage);
 		GUI.EndGroup ();
 		GUI.EndGroup ();

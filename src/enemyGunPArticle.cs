@@ -42,7 +42,8 @@ public class enemyGunPArticle : MonoBehaviour {
 			InvokeRepeating("firePAr",3.5f,3f);
 			if(shooting)return;
 			shooting = true;
-			InvokeRepeating("OnScreenBlood",3f,5f);
+			if(!IsInvoking("OnScreenBlood"))
+				InvokeRepeating("OnScreenBlood",3f,5f);
 		}
 	}
 	public void playerHurt()

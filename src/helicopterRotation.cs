@@ -9,8 +9,8 @@ public class helicopterRotation : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		audioSource = GetComponent<AudioSource>();
-		audio.loop=true;
-		audio.Play ();
+		audioSource.loop=true;
+		audioSource.Play ();
 	}
 	
 	// Update is called once per frame

@@ -135,6 +135,25 @@ public class JobTests {
 		Assert.False(Shows("levelComp"));
 	}
 
+	// A helicopter among the planes counts once on level 5, so all 20 of its target show.
+	[Fact]
+	public void LevelFiveCountsHelicoptersAmongThePlanesOnce () {
+		var scene = Engine.Scenes[2];
+		Engine.Scenes[2] = (scene.name, () => {
+			scene.build();
+			Transform planes = GameObject.Find("Planes").transform;
+			planes.Cast<Transform>().Last(t => t.tag != "HelicopterTag").parent = planes;
+		});
+		try {
+			Play(5);
+			Wait(25.1f);
+			Assert.Equal(20, Active("Planes"));
+		}
+		finally {
+			Engine.Scenes[2] = scene;
+		}
+	}
+
 	[Fact]
 	public void ShotAlongTheViewHitsAPlaneOnceAndEmptySkyNothing () {
 		Play(1);
@@ -212,6 +231,12 @@ public class JobTests {
 		Tap("zoomButton");
 		Assert.False(Shows("ScopeImage"));
 		Assert.Equal(60, camera.fieldOfView);
+		Tap("zoomButton");
+		Tap("pauseButton");
+		Tap("pauseButton");
+		Tap("zoomButton");
+		Assert.True(Shows("ScopeImage"));
+		Assert.Equal(30, camera.fieldOfView);
 	}
 
 	[Fact]
