@@ -41,6 +41,6 @@ public class PlayerHealth2 : MonoBehaviour {
 
 		// Screen.width / 4 is integer division; with an 800-pixel screen and 50 of 100 health this
 		// gives 200 * 0.5 = 100 pixels.
-		healthBarLength = Screen.width / 4 * ((float)curHealth / (float)maxHealth);
+		healthBarLength = Screen.width / 4 * ((float)curHealth / maxHealth);
 	}
 }

@@ -64,8 +64,7 @@ public class enemyGunPArticle : MonoBehaviour {
 	{
 		if (fireParticlePos != null && firePArticle != null) 
 		{			
-			Vector3 particlePos = new Vector3(fireParticlePos.position.x ,fireParticlePos.position.y,fireParticlePos.position.z);
-			GameObject newBullet = (GameObject)Instantiate(firePArticle,particlePos,fireParticlePos.rotation);
+			GameObject newBullet = (GameObject)Instantiate(firePArticle,fireParticlePos.position,fireParticlePos.rotation);
 			audioSource.PlayOneShot(SoundGunFireEnemy);
 			Destroy(newBullet,5f);
 			
