@@ -64,12 +64,12 @@ public class FPSInputController : MonoBehaviour
 
             FPSmotor.Boost(1.4f); 
             {
-                Vector2 directTouch = touchMove.OnDragDirection(true);
-                FPSmotor.Aim(directTouch);
+                Vector2 dragDirection = touchMove.OnDragDirection(true);
+                FPSmotor.Aim(dragDirection);
             }
             {
-                Vector2 directtouch = touchMove.OnTouchDirection(false);
-                FPSmotor.Move(new Vector3(directtouch.x, 0, directtouch.y));
+                Vector2 touchDirection = touchMove.OnTouchDirection(false);
+                FPSmotor.Move(new Vector3(touchDirection.x, 0, touchDirection.y));
             }
             buttonsDialog.SetActive(true);
         }

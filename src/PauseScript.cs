@@ -12,7 +12,7 @@ public class PauseScript : MonoBehaviour {
 	public GameObject timer;
 	public GameObject zoomBtn;
 	public GameObject fireBtn;
-	GameManeger obj = new GameManeger();
+	GameManeger gameManeger = new GameManeger();
 	
 	// Use this for initialization
 	void Start () {
@@ -48,7 +48,7 @@ public class PauseScript : MonoBehaviour {
 	}
 	
 	   public void homeScreen(GameObject sender){
-		 obj.DeleteAll();
+		 gameManeger.DeleteAll();
 		// timeScale carries across loads, so restore it before leaving.
 		Time.timeScale=1;
 		 Application.LoadLevel("MainScreen");
