@@ -6,10 +6,10 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each job run through the scenes as the player builds them, then the rules the jobs rest on.
-public class JobTests {
+// Each part of the game played through the scenes as the player builds them, then the rules it rests on.
+public class GameTests {
 
-	static JobTests () {
+	static GameTests () {
 		Scenes.Add();
 	}
 
